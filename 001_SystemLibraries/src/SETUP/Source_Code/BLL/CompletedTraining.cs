@@ -1,0 +1,17 @@
+using TelreRo.Common.BLL;
+using TelreRo.Common.DAL;
+using TelreRo.Common.Security;
+
+namespace TelreRo.TrainingManager.BLL
+{
+	/// <summary>
+	/// Summary description for CompletedTraining.
+	/// </summary>
+	public class CompletedTraining : TelreRo.TrainingManager.DAL._COMPLETEDTRAINING
+	{
+		public CompletedTraining()
+		{
+			base.ConnectionString = TelreRoDatabase.ConnectionString;
+		}
+	}
+}

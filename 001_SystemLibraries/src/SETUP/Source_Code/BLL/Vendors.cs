@@ -1,0 +1,13 @@
+using TelreRo.Common.BLL;
+using TelreRo.Common.DAL;
+
+namespace TelreRo.TrainingManager.BLL
+{
+	public class Vendors : TelreRo.TrainingManager.DAL._Vendors
+	{
+		public Vendors()
+		{
+			base.ConnectionString = TelreRoDatabase.ConnectionString;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace TelreRo.TrainingManager.BLL
+{
+	/// <summary>
+	/// Summary description for PickList.
+	/// </summary>
+	public class PickList : TelreRo.TrainingManager.DAL._PickList
+	{
+		public PickList():base()
+		{
+			ConnectionString = TelreRo.Common.DAL.TelreRoDatabase.ConnectionString;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace TelreRo.TalreLia.UserSettings
+{
+    class MostRecentlyUsedList
+    {
+        public MostRecentlyUsedList()
+        {
+        }
+    }
+}
