@@ -383,7 +383,7 @@ namespace TelreRo.TrainingManager.BLL
 		
 		private TranscriptView enrolledTraining;
 		private CompletedTraining completedTraining;
-		private ExemptTraining exemptTraining;
+		private Exemptions exemptTraining;
 		#endregion
 
 		private void addNewColumnsForStatusTracking()
@@ -558,7 +558,7 @@ namespace TelreRo.TrainingManager.BLL
 			
 			if(exemptTraining == null)
 			{
-				exemptTraining = new ExemptTraining();
+				exemptTraining = new Exemptions();
 				exemptTraining.LoadAll();
 			}
 
@@ -611,7 +611,7 @@ namespace TelreRo.TrainingManager.BLL
 		{
 			if(exemptTraining == null)
 			{
-				exemptTraining = new ExemptTraining();
+				exemptTraining = new Exemptions();
 				exemptTraining.LoadAll();
 			}
 			

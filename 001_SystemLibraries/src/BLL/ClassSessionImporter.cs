@@ -3,9 +3,7 @@
 using System;
 using System.Collections;
 
-using DAL;
 using TelreRo.Common.Forms;
-using TelreRo.Common.Components;
 
 
 using MyGeneration.dOOdads;

@@ -9,5 +9,7 @@ namespace TelreRo.TrainingManager.BLL
 		{
 			ConnectionString = TelreRo.Common.DAL.TelreRoDatabase.ConnectionString;
 		}
+		public const int JobRoles = 3;
+		public enum PickListGUIDs { Status = 0, Personnel_Status = 4 }
 	}
 }

@@ -18,6 +18,15 @@ namespace TelreRo.TrainingManager.BLL
 			setDefaultValues();
 		}
 
+		public static void LogMessage(string category, string message)
+		{
+			SystemLog log = new SystemLog();
+			log.AddNew();
+			log.Category = category;
+			log.Message = message;
+			log.Save();
+		}
+
 		private void setDefaultValues()
 		{
 			CreatedDateTime = DateTime.Now;

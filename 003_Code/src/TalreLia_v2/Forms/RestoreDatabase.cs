@@ -8,6 +8,7 @@ using TelreRo.Common.BLL;
 using TelreRo.Common.Forms.Controls;
 using TelreRo.Common.Properties;
 using TelreRo.Common.DAL;
+using TelreRo.TrainingManager.BLL;
 
 namespace TelreRo.Common.Forms
 {

@@ -5,10 +5,7 @@ using System.Collections;
 using TelreRo.Common.DAL;
 using TelreRo.Common.BLL;
 using TelreRo.Common.Forms;
-using TelreRo.Common.Security;
-using TelreRo.Common.Attributes;
 using TelreRo.Common.Mail;
-using TelreRo.Common.OL;
 
 
 

@@ -1,6 +1,5 @@
 using TelreRo.Common.BLL;
 using TelreRo.Common.DAL;
-using TelreRo.Common.Security;
 
 namespace TelreRo.TrainingManager.BLL
 {

@@ -65,11 +65,11 @@ namespace TelreRo.TrainingManager.BLL
 
 			try
 			{
-				base.FieldSkipped += new System.EventHandler(BusinessEntityImporterBase_FieldSkipped);
+				BusinessEntityImporterBase.FieldSkipped += new System.EventHandler(BusinessEntityImporterBase_FieldSkipped);
 				Courses.BatchUpdateInProgress = true;
                 ClearImportErrorLog();
-				addDependentFieldValues(base.CsvFile);
-				fillFromCsv(base.CsvFile);
+				addDependentFieldValues(CsvFile);
+				fillFromCsv(CsvFile);
                 updateTrainerCheckBox();
 			}
 			finally
@@ -80,7 +80,7 @@ namespace TelreRo.TrainingManager.BLL
 				}
 				Courses.BatchUpdateInProgress = false;
 				Courses.RaiseCourseSavedEvent();
-				base.FieldSkipped -= new EventHandler(BusinessEntityImporterBase_FieldSkipped);
+				BusinessEntityImporterBase.FieldSkipped -= new EventHandler(BusinessEntityImporterBase_FieldSkipped);
 			}
 		}
 
