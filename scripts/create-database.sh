@@ -21,9 +21,9 @@ if [ -z "$ISC_PASSWORD" ]; then
 fi
 export ISC_USER=SYSDBA ISC_PASSWORD
 
-# The server (user firebird) creates the file: its folder must be writable for it.
+# The server (user firebird) creates the file: its folder must be writable for it (a+rwx keeps a sticky bit).
 mkdir -p "$(dirname "$DBFILE")"
-chmod 777 "$(dirname "$DBFILE")"
+chmod a+rwx "$(dirname "$DBFILE")"
 rm -f "$DBFILE"
 
 run_isql() {
