@@ -280,7 +280,7 @@ namespace MyGeneration.dOOdads
 		#endregion
 
 		#region Column access
-		public bool IsColumnNull(string column) { return _row.IsNull(column); }
+		public bool IsColumnNull(string column) { return _row == null || _row.IsNull(column); } // no current row (nothing loaded): null
 		public virtual void SetColumnNull(string column) { _row[column] = DBNull.Value; }
 		public void SetColumn(string column, object value) { _row[column] = value ?? DBNull.Value; }
 

@@ -68,11 +68,13 @@ namespace TelreRo.TrainingManager.BLL
         #region private methods
         //Summary: Only the entries not filled in yet (COMPUTERNAME is always filled in here) are updated, so that the
         //         earlier entries of a TransactionID that a delete carries over keep their own details.
+        //         The triggers can only write the server's local CURRENT_TIMESTAMP (Firebird 3 knows no UTC), so the
+        //         timestamp is set here in UTC, as the BLL stores DateCreated/DateUpdated and ConvertUTCToLocalTime expects.
         private static void updateLogEntry(int transactionID, string auditSource, string recordType, int recordID)
         {
             string sql = "UPDATE AUDITTRAILLOG SET SOURCE = @SOURCE, APPUSERSYSTEMID = @APPUSERSYSTEMID, " +
                          "APPUSERLOGIN = @APPUSERLOGIN, APPUSERDISPLAYNAMEANDNUMBER = @APPUSERDISPLAYNAMEANDNUMBER, " +
-                         "COMPUTERNAME = @COMPUTERNAME, OSACCOUNT = @OSACCOUNT";
+                         "COMPUTERNAME = @COMPUTERNAME, OSACCOUNT = @OSACCOUNT, AUDITTIMESTAMP = @AUDITTIMESTAMP";
             if (recordType != null)
             {
                 sql += ", RECORDTYPE = @RECORDTYPE, RECORDSYSTEMID = @RECORDSYSTEMID";
@@ -101,6 +103,7 @@ namespace TelreRo.TrainingManager.BLL
                     command.Parameters.Add("@APPUSERDISPLAYNAMEANDNUMBER", FbDbType.VarChar, 160).Value = userDisplayNameAndNumber;
                     command.Parameters.Add("@COMPUTERNAME", FbDbType.VarChar, 255).Value = truncate(environmentValue(true), 255);
                     command.Parameters.Add("@OSACCOUNT", FbDbType.VarChar, 255).Value = truncate(environmentValue(false), 255);
+                    command.Parameters.Add("@AUDITTIMESTAMP", FbDbType.TimeStamp).Value = DateTime.UtcNow;
                     if (recordType != null)
                     {
                         command.Parameters.Add("@RECORDTYPE", FbDbType.VarChar, 20).Value = truncate(recordType, 20);

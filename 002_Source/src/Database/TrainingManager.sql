@@ -262,7 +262,7 @@ INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "
 INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (20, 7, 'Training Records Administrator', 1);
 
 /* The top-level group and course category (-1): the BLL loads them as parents and never deletes them. */
-INSERT INTO "PersonnelGroups" ("PersonnelGroupID", "PersonnelGroupName", "ParentPersonnelGroup_ID") VALUES (-1, 'All Personnel', NULL);
+INSERT INTO "PersonnelGroups" ("PersonnelGroupID", "PersonnelGroupName", "ParentPersonnelGroup_ID", "TransactionID") VALUES (-1, 'All Personnel', NULL, 0);
 INSERT INTO "CourseCategory" ("CourseCategoryID", "CourseCategoryName", "ParentCourseCategory_ID") VALUES (-1, 'All Courses', NULL);
 
 INSERT INTO "EmailTemplates" ("TemplateName", "SendTo", "CCTo", "Subject", "Message")
@@ -883,6 +883,24 @@ BEGIN
   N = 'CRS' || LPAD(NEW."CourseID", 7, '0');
   IF (COALESCE(NEW."AutoBarcode", 1) = 1 AND NOT EXISTS (SELECT 1 FROM "Courses" WHERE "CourseNumber" = :N)) THEN
     NEW."CourseNumber" = N;
+END^
+
+/* A version's document fields are stored as text ('' when left empty): CourseVersionHistory.SetDefaultValues
+   copies them from the previous version through the typed getters, which do not take NULL. */
+CREATE TRIGGER COURSEVERSIONHISTORY_DOCUMENT FOR "CourseVersionHistory" BEFORE INSERT OR UPDATE
+AS
+BEGIN
+  NEW."DocumentNumber" = COALESCE(NEW."DocumentNumber", '');
+  NEW."DocumentTitle" = COALESCE(NEW."DocumentTitle", '');
+  NEW."DocumentVersion" = COALESCE(NEW."DocumentVersion", '');
+END^
+
+/* E-mail addresses are stored as text ('' when left empty): ClassSessionReminder reads the attendees', trainer's
+   and supervisors' addresses through the typed getter, which does not take NULL, and skips empty ones. */
+CREATE TRIGGER PERSONNEL_EMAIL FOR "Personnel" BEFORE INSERT OR UPDATE
+AS
+BEGIN
+  NEW."EmailAddress" = COALESCE(NEW."EmailAddress", '');
 END^
 
 /* Audit triggers: one AUDITTRAILLOG row per inserted, updated or deleted row, carrying the row's TransactionID.

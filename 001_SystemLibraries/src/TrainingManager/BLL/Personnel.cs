@@ -990,8 +990,8 @@ namespace TelreRo.TrainingManager.BLL {
             finally
             {
                 Cursor.Current = Cursors.Default;
-                Courses.BatchUpdateInProgress = false;
-                Courses.RaiseCourseSavedEvent();
+                Personnel.BatchUpdateInProgress = false;
+                RaisePersonnelListChangedEvent();
             }
         }
         public static void DeletePersonnel(Hashtable personnel)

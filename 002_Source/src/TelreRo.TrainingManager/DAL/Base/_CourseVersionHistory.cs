@@ -89,7 +89,7 @@ namespace TelreRo.TrainingManager.DAL
 			{
 				get
 				{
-					return new FbParameter("@DocumentTitle", FbDbType.VarChar, 255);
+					return new FbParameter("@DocumentTitle", FbDbType.VarChar, 100);
 				}
 			}
 			

@@ -33,7 +33,7 @@ namespace TelreRo.Common.DAL
                 arguments += " -user " + quote(TelreRoDatabase.UserName);
             }
 
-            return runGbak(arguments, null);
+            return runGbak(arguments, null, null);
         }
 
         /// <summary>
@@ -64,10 +64,10 @@ namespace TelreRo.Common.DAL
             }
 
             string arguments = "-c -rep " + quote(backupFile) + " " + quote(server + ":" + Path.Combine(dbPath, dbName))
-                + " -user " + quote(TelreRoDatabase.UserName ?? string.Empty)
-                + " -password " + quote(TelreRoDatabase.Password ?? string.Empty);
+                + " -user " + quote(TelreRoDatabase.UserName ?? string.Empty);
 
-            return runGbak(arguments, string.IsNullOrEmpty(tempDir) ? null : tempDir);
+            // The password goes to gbak through its environment (ISC_PASSWORD), not its command line (seen by every user).
+            return runGbak(arguments, string.IsNullOrEmpty(tempDir) ? null : tempDir, TelreRoDatabase.Password ?? string.Empty);
         }
 
         private static string checkBackupFile(string backupFilePath)
@@ -106,7 +106,7 @@ namespace TelreRo.Common.DAL
         /// <summary>
         /// Runs gbak with the arguments and waits for it; false when gbak is not on PATH or fails.
         /// </summary>
-        private static bool runGbak(string arguments, string workingDirectory)
+        private static bool runGbak(string arguments, string workingDirectory, string password)
         {
             string gbak = findOnPath(Path.DirectorySeparatorChar == '\\' ? "gbak.exe" : "gbak");
             if (gbak == null)
@@ -126,6 +126,10 @@ namespace TelreRo.Common.DAL
             if (workingDirectory != null)
             {
                 startInfo.WorkingDirectory = workingDirectory;
+            }
+            if (password != null)
+            {
+                startInfo.EnvironmentVariables["ISC_PASSWORD"] = password;
             }
 
             using (Process process = Process.Start(startInfo))

@@ -21,6 +21,7 @@ namespace TelreRo.Common.Forms
 
         public KZMessageForm()
         {
+            InitializeComponent();
             this.DialogType = KZDialogType.CriticalWarning;
         }
 

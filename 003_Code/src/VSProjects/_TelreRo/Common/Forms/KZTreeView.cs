@@ -125,7 +125,8 @@ namespace TelreRo.Common.Forms
                 setSelectedNodeTo = DestinationNode;
             }
 
-            if(e.Data.GetFormats().Length > 1 && e.Data.GetFormats()[1] == "System.Windows.Forms.TreeNode")
+            // .NET lists the Serializable format before the TreeNode one; Mono lists the TreeNode format alone
+            if(Array.IndexOf(e.Data.GetFormats(), "System.Windows.Forms.TreeNode") >= 0)
             {
                 if (DestinationNode != null && TreeViewNodeDropped != null && DestinationNode != DraggingNode)
                 {
