@@ -142,11 +142,11 @@ namespace MyGeneration.dOOdads
 							switch (row.RowState)
 							{
 								case DataRowState.Added:
-									Execute(insert ?? (insert = GetInsertCommand()), row, conn, tx); break;
+									Execute(insert ?? (insert = GetInsertCommand()), row, conn, tx, QuerySource); break;
 								case DataRowState.Modified:
-									Execute(update ?? (update = GetUpdateCommand()), row, conn, tx); break;
+									Execute(update ?? (update = GetUpdateCommand()), row, conn, tx, QuerySource); break;
 								case DataRowState.Deleted:
-									Execute(delete ?? (delete = GetDeleteCommand()), row, conn, tx); break;
+									Execute(delete ?? (delete = GetDeleteCommand()), row, conn, tx, QuerySource); break;
 							}
 						}
 						tx.Commit();
@@ -163,10 +163,10 @@ namespace MyGeneration.dOOdads
 
 		// Binds each parameter from row[SourceColumn, version] (Original for deleted rows), runs the command as
 		// plain text (positional '?' become the parameters' names in order) and copies output values into the row.
-		private static void Execute(IDbCommand command, DataRow row, FbConnection conn, FbTransaction tx)
+		private static void Execute(IDbCommand command, DataRow row, FbConnection conn, FbTransaction tx, string source)
 		{
 			FbCommand cmd = command as FbCommand;
-			if (cmd == null) return;
+			if (cmd == null) throw new InvalidOperationException("No command saves the " + row.RowState + " rows of \"" + source + "\"; nothing was saved.");
 			cmd.Connection = conn;
 			cmd.Transaction = tx;
 			List<FbParameter> inputs = new List<FbParameter>();
@@ -286,7 +286,7 @@ namespace MyGeneration.dOOdads
 
 		protected int Getint(string column) { return (int)_row[column]; }
 		protected void Setint(string column, int value) { _row[column] = value; }
-		protected string Getstring(string column) { return (string)_row[column]; }
+		protected string Getstring(string column) { return _row[column] as string; }
 		protected void Setstring(string column, string value) { _row[column] = (object)value ?? DBNull.Value; }
 		protected DateTime GetDateTime(string column) { return (DateTime)_row[column]; }
 		protected void SetDateTime(string column, DateTime value) { _row[column] = value; }
@@ -294,7 +294,7 @@ namespace MyGeneration.dOOdads
 		protected void Setdecimal(string column, decimal value) { _row[column] = value; }
 		protected long Getlong(string column) { return (long)_row[column]; }
 		protected void Setlong(string column, long value) { _row[column] = value; }
-		protected byte[] GetByteArray(string column) { return (byte[])_row[column]; }
+		protected byte[] GetByteArray(string column) { return _row[column] as byte[]; }
 		protected void SetByteArray(string column, byte[] value) { _row[column] = (object)value ?? DBNull.Value; }
 
 		// The *AsString pairs use the invariant culture both ways; Set*AsString only converts (callers assign the result).

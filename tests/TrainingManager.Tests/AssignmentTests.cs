@@ -262,6 +262,9 @@ namespace TelreRo.TrainingManager.Tests
                 value = new PickListValues();
                 value.AddNew(); value.PickList_ID = 2; value.DisplayText = "Room 1"; value.Save();
                 value.MarkAsDeleted(); value.Save();  // a location: no event
+                Assert.True(value.LoadByPrimaryKey(7));   // the shipped classification "Employee"
+                value.MarkAsDeleted(); value.Save();
+                Assert.False(value.LoadByPrimaryKey(7));
                 Assert.Null(deleted);
                 value.LoadByPrimaryKey(alpha);
                 value.MarkAsDeleted(); value.Save();

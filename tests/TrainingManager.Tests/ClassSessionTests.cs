@@ -185,6 +185,7 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(2, copy.EnrolledStudents);
             Assert.Equal(14m, TotalStudentCost(copyID));
             Assert.Equal(2, ClassSessions.TotalRecordCount);
+            Assert.Null(Load(Load(Session(Course("Plain", 0m, 0m), DateTime.Today).ClassSessionID).CopyToNew()).Notes);
         }
 
         [Fact]

@@ -95,6 +95,8 @@ namespace TelreRo.TrainingManager.Tests
                 Assert.Equal(-1, loaded.CourseCategory_ID);
                 Assert.Equal(1, Courses.TotalRecordCount);
                 Assert.Equal(string.Empty, Courses.GetCourseNameAndNumberByID(99));
+                Assert.True(loaded.LoadByPrimaryKey(NewCourse("No notes", null).CourseID));
+                Assert.Equal(string.Empty, loaded.NOTES);   // saved without notes: a NULL column
             }
             finally { Courses.CourseSaved -= onSaved; }
         }

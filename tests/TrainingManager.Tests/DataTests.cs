@@ -179,9 +179,11 @@ namespace TelreRo.TrainingManager.Tests
             Sql("INSERT INTO \"PickListValues\" (\"PickListValueID\", \"PickList_ID\", \"DisplayText\") VALUES (1001, 3, 'Painter')");
             Sql("INSERT INTO \"Personnel\" (\"PersonnelID\", \"LastName\", \"JOBROLEIDSUMMARY\", \"JOBROLESUMMARY\") VALUES (10, 'Stale', '1000', 'Old name')");
             Sql("INSERT INTO \"Personnel\" (\"PersonnelID\", \"LastName\") VALUES (11, 'Empty')");
+            Sql("INSERT INTO \"Personnel\" (\"PersonnelID\", \"LastName\", \"JOBROLEIDSUMMARY\", \"JOBROLESUMMARY\") VALUES (12, 'Gone', '900', 'Rigger')");
             Sql("INSERT INTO \"PersonnelJobFunctions\" (\"Personnel_ID\", \"JobFunction_ID\") VALUES (10, 1000)");
             Sql("INSERT INTO \"PersonnelJobFunctions\" (\"Personnel_ID\", \"JobFunction_ID\") VALUES (11, 1001)");
             Sql("INSERT INTO \"PersonnelJobFunctions\" (\"Personnel_ID\", \"JobFunction_ID\") VALUES (11, 999)");
+            Sql("INSERT INTO \"PersonnelJobFunctions\" (\"Personnel_ID\", \"JobFunction_ID\") VALUES (12, 900)");
             Sql("UPDATE \"PickListValues\" SET \"SortValue\" = 20 - 2 * \"PickListValueID\" WHERE \"PickList_ID\" = 4");
             Sql("INSERT INTO \"ClassSessions\" (\"ClassSessionID\", \"Course_ID\", \"CourseVersion\", \"Locked\") VALUES (1, 1, 2, 0)");
             Sql("INSERT INTO \"Transcript\" (\"Course_ID\", \"ClassSession_ID\", \"Personnel_ID\", \"Status_ID\", \"StudentCost\") VALUES (1, 1, 10, 2, 25)");
@@ -196,6 +198,7 @@ namespace TelreRo.TrainingManager.Tests
             DataUpdateManager.ApplyRequiredPostDDLUpdates(59);
             Assert.Equal("Welder", Scalar("SELECT \"JOBROLESUMMARY\" FROM \"Personnel\" WHERE \"PersonnelID\" = 10"));
             Assert.Equal(DBNull.Value, Scalar("SELECT \"JOBROLESUMMARY\" FROM \"Personnel\" WHERE \"PersonnelID\" = 11"));
+            Assert.Equal("/", Scalar("SELECT \"JOBROLEIDSUMMARY\" || '/' || \"JOBROLESUMMARY\" FROM \"Personnel\" WHERE \"PersonnelID\" = 12")); // role 900 is gone
             Assert.Equal("2/1/50.00", Scalar(session));
             Assert.Equal("Orphans", Scalar("SELECT \"PersonnelGroupName\" FROM \"PersonnelGroups\" WHERE \"PersonnelGroupID\" = 2"));
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"CourseVersionHistory\" WHERE \"RetrainingRequired\" IS NOT NULL"));
@@ -250,6 +253,13 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(1, expected[6].Item1.DefaultView[0]["TRAINEDCOUNT"]);
             Assert.Equal(1, expected[7].Item1.DefaultView[0]["REQUIREDTRAINEDCOUNT"]);
             Assert.Equal(1, ((AllCompletedStudentsCountView)expected[15].Item1).CompletedStudentsCount);
+
+            // A table without an insert command refuses to save rather than drop the row.
+            BusinessEntity template = expected[19].Item1;
+            template.AddNew();
+            template.SetColumn("TemplateName", "Payroll");
+            Assert.Throws<InvalidOperationException>(() => template.Save());
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"ImportTemplates\""));
         }
     }
 }

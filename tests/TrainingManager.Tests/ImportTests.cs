@@ -134,7 +134,7 @@ namespace TelreRo.TrainingManager.Tests
         }
 
         [Fact]
-        public void PersonnelImportUpdatesPeopleMatchedByNumberOrElseByName()
+        public void PersonnelImportUpdatesPeopleMatchedByNumberLoginOrElseByName()
         {
             new TestDatabase();
             SavedPerson("Ann", "Able", "E1");
@@ -149,6 +149,13 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal("Able-Smith", Person("E1").LastName);
             Assert.Equal("dee2@x", Person("E9").EmailAddress);
             Assert.Equal("Ed", Person("PSN0000004").FirstName);
+
+            // With a number column, a row without a number is matched by its login.
+            TestDatabase.NewPerson("Flo", "Fox", "fford").Save();
+            Open("Number,First,Last,Login\n,Flo,Ford,fford\n", D("Personnel Number", "PersonnelBarcode"), first, last, D("Login", "LOGINNAME"));
+            new PersonnelImporter(true).BeginImporting();
+            Assert.Equal(5, Personnel.TotalRecordCount);
+            Assert.Equal("Ford", Person("PSN0000005").LastName);
         }
 
         [Fact]
@@ -190,14 +197,17 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Contains("Could not find 'Nobody,Here' in the personnel records.", ErrorLog());
             Assert.Contains("Error adding course version. Input string", ErrorLog());
 
-            // Updating: a course is matched by number, or by title when there is no number column.
-            Open("Number,Title,Version\nC1,Welding Basics,3\n", number, title, version);
+            // Updating: a course is matched by number, or else by title.
+            Open("Number,Title,Version\nC1,Welding Basics,3\n,Fire Drill,2\n", number, title, version);
             new CourseImporter(true).BeginImporting();
             Open("Title,Credits\nLifting,2\n", title, credits);
             new CourseImporter(true).BeginImporting();
             Assert.Equal(3, Courses.TotalRecordCount);
             CourseVersionHistory versions = Versions(Course("Welding Basics").CourseID);
             versions.Filter = "CourseVersion = 3";
+            Assert.Equal(1, versions.RowCount);
+            versions = Versions(drill.CourseID);
+            versions.Filter = "CourseVersion = 2";
             Assert.Equal(1, versions.RowCount);
             Assert.Equal(2m, Convert.ToDecimal(Course("Lifting").Credits));
         }

@@ -95,6 +95,7 @@ public class PeopleTests
         Assert.Equal("PSN" + auto.PersonnelID.ToString().PadLeft(7, '0'), auto.PersonnelBarcode);
         Assert.Equal(DataRowState.Unchanged, auto.RowState);
         Assert.Equal("first aid certified", Load(auto.PersonnelID).Notes);
+        Assert.Equal(string.Empty, Load(Saved("No", "Notes", null).PersonnelID).Notes);
 
         Assert.Equal("E-1", Numbered("E-1").PersonnelBarcode);
         Assert.Throws<MissingFirstAndLastNameException>(() => TestDatabase.NewPerson(" ", "", null).Save());
@@ -102,7 +103,7 @@ public class PeopleTests
         Assert.Throws<MissingPersonnelNumberException>(() => Numbered(""));
         Assert.Throws<DuplicateLoginNameException>(() => TestDatabase.NewPerson("Dup", "Login", "auto").Save());
         SaveFails<InvalidPersonnelNumberException>(auto.PersonnelID, p => p.PersonnelBarcode = "E-1");
-        Assert.Equal(3, Personnel.TotalRecordCount);
+        Assert.Equal(4, Personnel.TotalRecordCount);
     }
 
     [Fact]

@@ -247,19 +247,19 @@ INSERT INTO "PickList" ("PickListID", "PickListName") VALUES (5, 'Classification
 INSERT INTO "PickList" ("PickListID", "PickListName") VALUES (6, 'Course Status');
 INSERT INTO "PickList" ("PickListID", "PickListName") VALUES (7, 'System Roles');
 
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (0, 0, 'Enrolled', 0);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (1, 0, 'Cancelled', 1);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (2, 0, 'Completed', 2);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (3, 0, 'Failed', 3);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (4, 0, 'No Show', 4);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (17, 0, 'Exempt', 5);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (5, 4, 'Active', 0);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (6, 4, 'Inactive', 1);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (7, 5, 'Employee', 0);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (15, 6, 'Active', 0);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (16, 6, 'Inactive', 1);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (19, 7, 'System Administrator', 0);
-INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue") VALUES (20, 7, 'Training Records Administrator', 1);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (0, 0, 'Enrolled', 0, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (1, 0, 'Cancelled', 1, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (2, 0, 'Completed', 2, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (3, 0, 'Failed', 3, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (4, 0, 'No Show', 4, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (17, 0, 'Exempt', 5, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (5, 4, 'Active', 0, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (6, 4, 'Inactive', 1, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (7, 5, 'Employee', 0, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (15, 6, 'Active', 0, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (16, 6, 'Inactive', 1, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (19, 7, 'System Administrator', 0, 0);
+INSERT INTO "PickListValues" ("PickListValueID", "PickList_ID", "DisplayText", "SortValue", "TransactionID") VALUES (20, 7, 'Training Records Administrator', 1, 0);
 
 /* The top-level group and course category (-1): the BLL loads them as parents and never deletes them. */
 INSERT INTO "PersonnelGroups" ("PersonnelGroupID", "PersonnelGroupName", "ParentPersonnelGroup_ID", "TransactionID") VALUES (-1, 'All Personnel', NULL, 0);

@@ -1,11 +1,9 @@
 using System;
 
-using MyGeneration.dOOdads;
-
 namespace TelreRo.TrainingManager.BLL.DataUpdates
 {
     /// <summary>
-    /// Rebuilds the job role summaries of personnel (JOBROLEIDSUMMARY / JOBROLESUMMARY) for every job role,
+    /// Rebuilds the job role summaries of personnel (JOBROLEIDSUMMARY / JOBROLESUMMARY) for everyone who has one,
     /// so that they carry the current job role names and only job roles that still exist.
     /// </summary>
     internal class DataUpdate6
@@ -31,19 +29,18 @@ namespace TelreRo.TrainingManager.BLL.DataUpdates
 
         private static void updateJobRoleSummaries()
         {
-            PickListValues jobRoles = new PickListValues();
-            jobRoles.Where.PickList_ID.Value = PickList.JobRoles;
-            jobRoles.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
-            jobRoles.Query.Load();
+            Personnel people = new Personnel();
+            people.LoadAll();
+            people.Filter = Personnel.ColumnNames.JOBROLEIDSUMMARY + " <> ''";
 
-            if (jobRoles.RowCount == 0)
+            if (people.RowCount == 0)
                 return;
 
             do
             {
-                Personnel.UpdateRelatedJobRoles(jobRoles.PickListValueID);
+                people.SetJobRoleSummary();
             }
-            while (jobRoles.MoveNext());
+            while (people.MoveNext());
         }
     }
 }

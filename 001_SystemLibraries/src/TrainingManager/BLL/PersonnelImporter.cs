@@ -300,6 +300,7 @@ namespace TelreRo.TrainingManager.BLL
 
                             if (!string.IsNullOrEmpty(tempLoginName))
                             {
+                                BusinessEntity.FlushData();
                                 ((Personnel)BusinessEntity).Where.LOGINNAME.Value = tempLoginName;
                                 ((Personnel)BusinessEntity).Where.LOGINNAME.Operator = WhereParameter.Operand.Equal;
                                 BusinessEntity.Query.Load();

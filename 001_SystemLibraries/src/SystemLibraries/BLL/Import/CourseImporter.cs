@@ -265,6 +265,7 @@ namespace TelreRo.TrainingManager.BLL
                             }
                             if (idxCourseTitle != -1 && isNewRow)
                             {
+                                BusinessEntity.FlushData();
                                 ((Courses)BusinessEntity).Where.CourseTitle.Value = CsvFile[idxCourseTitle].ToString().Trim();
                                 ((Courses)BusinessEntity).Where.CourseTitle.Operator = WhereParameter.Operand.Equal;
                                 ((Courses)BusinessEntity).Query.Load();
