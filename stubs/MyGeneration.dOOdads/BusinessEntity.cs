@@ -142,11 +142,11 @@ namespace MyGeneration.dOOdads
 							switch (row.RowState)
 							{
 								case DataRowState.Added:
-									Execute(insert ?? (insert = GetInsertCommand()), row, conn, tx, QuerySource); break;
+									Execute(insert ?? (insert = GetInsertCommand()), row, conn, tx); break;
 								case DataRowState.Modified:
-									Execute(update ?? (update = GetUpdateCommand()), row, conn, tx, QuerySource); break;
+									Execute(update ?? (update = GetUpdateCommand()), row, conn, tx); break;
 								case DataRowState.Deleted:
-									Execute(delete ?? (delete = GetDeleteCommand()), row, conn, tx, QuerySource); break;
+									Execute(delete ?? (delete = GetDeleteCommand()), row, conn, tx); break;
 							}
 						}
 						tx.Commit();
@@ -163,10 +163,10 @@ namespace MyGeneration.dOOdads
 
 		// Binds each parameter from row[SourceColumn, version] (Original for deleted rows), runs the command as
 		// plain text (positional '?' become the parameters' names in order) and copies output values into the row.
-		private static void Execute(IDbCommand command, DataRow row, FbConnection conn, FbTransaction tx, string source)
+		private void Execute(IDbCommand command, DataRow row, FbConnection conn, FbTransaction tx)
 		{
 			FbCommand cmd = command as FbCommand;
-			if (cmd == null) throw new InvalidOperationException("No command saves the " + row.RowState + " rows of \"" + source + "\"; nothing was saved.");
+			if (cmd == null) throw new InvalidOperationException("No command saves the " + row.RowState + " rows of \"" + QuerySource + "\"; nothing was saved.");
 			cmd.Connection = conn;
 			cmd.Transaction = tx;
 			List<FbParameter> inputs = new List<FbParameter>();
