@@ -10,7 +10,8 @@ if [ -n "$need" ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y $need
 fi
-if ! pgrep -x fbguard >/dev/null; then
+# A guardian left over from the install can linger as a zombie: only a running or sleeping one counts.
+if ! pgrep -x -r R,S,D fbguard >/dev/null; then
     mkdir -p /run/firebird3.0 && chown firebird:firebird /run/firebird3.0
     su -s /bin/sh firebird -c "/usr/sbin/fbguard -daemon -forever"
 fi
