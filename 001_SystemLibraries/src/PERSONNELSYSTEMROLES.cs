@@ -23,6 +23,7 @@ namespace TelreRo.TrainingManager.BLL
 		public override void Save()
 		{
 			int auditTransactionID = AuditTrailLog.UniqueID;
+			System.Collections.Hashtable deletedTransactionIDs = new System.Collections.Hashtable();
 			
 			if(DataRow.RowState != DataRowState.Deleted)
 			{
@@ -42,7 +43,7 @@ namespace TelreRo.TrainingManager.BLL
 						break;
 
 					case DataRowState.Deleted:
-						auditTransactionID = Convert.ToInt32(DataRow["TransactionID", DataRowVersion.Original]);
+						deletedTransactionIDs[Convert.ToInt32(DataRow["TransactionID", DataRowVersion.Original])] = null;
 						break;
 				}
 			}while(MoveNext());
@@ -51,6 +52,8 @@ namespace TelreRo.TrainingManager.BLL
 			
 			//Send these values to the AuditTrailLog
 			AuditTrailLog.UpdateLogEntryWithUserDetails(auditTransactionID, "Data Entry");
+			foreach(int deletedTransactionID in deletedTransactionIDs.Keys)
+				AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID, "Data Entry");
 			
 			//Raise the event
 			if(SystemRoleChanged != null)

@@ -562,7 +562,7 @@ namespace TelreRo.TrainingManager.BLL
 				exemptTraining.LoadAll();
 			}
 
-			exemptTraining.Filter = "COURSEID = " + CourseID + "AND PERSONNELID = " + PersonnelID;
+			exemptTraining.Filter = "COURSEID = " + CourseID + " AND PERSONNELID = " + PersonnelID;
 			
 			if(exemptTraining.RowCount > 0)
 			{
@@ -589,8 +589,8 @@ namespace TelreRo.TrainingManager.BLL
 				completedTraining.LoadAll();
 			}
 			
-			completedTraining.Filter = "COURSEID = " + CourseID + "AND PERSONNELID = " + PersonnelID + 
-										"AND COURSEVERSION <= " + TrainedVersion;
+			completedTraining.Filter = "COURSEID = " + CourseID + " AND PERSONNELID = " + PersonnelID + 
+										" AND COURSEVERSION <= " + TrainedVersion;
 			
 			if(completedTraining.RowCount > 0)
 			{
@@ -615,8 +615,8 @@ namespace TelreRo.TrainingManager.BLL
 				exemptTraining.LoadAll();
 			}
 			
-			exemptTraining.Filter = "COURSEID = " + CourseID + "AND PERSONNELID = " + PersonnelID + 
-									"AND COURSEVERSION <= " + ExemptVersion;
+			exemptTraining.Filter = "COURSEID = " + CourseID + " AND PERSONNELID = " + PersonnelID + 
+									" AND COURSEVERSION <= " + ExemptVersion;
 			
 			if(exemptTraining.RowCount > 0)
 			{

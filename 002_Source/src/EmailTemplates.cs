@@ -815,7 +815,7 @@ namespace TelreRo.TrainingManager.DAL
 			public const string EmailTemplateID = "EmailTemplateID";
 			public const string TemplateName = "TemplateName";
 			public const string SendTo = "SendTo";
-			public const string CCTo = "CCTo";
+			public const string CCTo = "EmailCC";
 			public const string Subject = "Subject";
 			public const string Message = "Message";
 

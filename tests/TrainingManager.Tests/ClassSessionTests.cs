@@ -75,6 +75,7 @@ namespace TelreRo.TrainingManager.Tests
         public void SessionTakesCourseCostsAndEnrollsStudents()
         {
             new TestDatabase();
+            Course("Welding", 0m, 0m);
             int course = Course("Forklift Safety", 100m, 25m);
             ClassSessions s = new ClassSessions();
             s.AddNew();
@@ -88,7 +89,9 @@ namespace TelreRo.TrainingManager.Tests
             s.Save();
             Assert.Equal(100m, Load(s.ClassSessionID).FixedCost);
 
-            Enroll(s.ClassSessionID, -1, Person("Bob", "Builder", null, 0), Person("Cy", "Cook", null, 0));
+            int bob = Person("Bob", "Builder", null, 0);
+            Enroll(s.ClassSessionID, -1, bob, Person("Cy", "Cook", null, 0));
+            Assert.Equal(course, TranscriptOf(bob).Course_ID);
 
             ClassSessions loaded = Load(s.ClassSessionID);
             Assert.Equal(2, loaded.EnrolledStudents);

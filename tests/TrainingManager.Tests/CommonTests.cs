@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TelreRo.Common;
 using TelreRo.Common.BLL;
@@ -125,6 +126,15 @@ namespace TelreRo.TrainingManager.Tests
             dialog.Show();
             Assert.Equal("Restore", Find<Control>(dialog, "buttonOk").Text);
             Assert.Equal("Restore from backup file", Find<Control>(dialog, "kryptonHeader1").Text);
+            // A restore that ended in an error its worker did not catch is reported as failed.
+            string shown = "";
+            Timer closeBoxes = new Timer { Interval = 200 };
+            closeBoxes.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToArray()) { shown += box.Text; box.Close(); } };
+            closeBoxes.Start();
+            typeof(RestoreDatabase).GetMethod("backgroundWorker1_RunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dialog, new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new IOException("Disk full"), false) });
+            closeBoxes.Stop();
+            Assert.Equal("Restore failed", shown);
             dialog.Close();
 
             // What the OK button runs after its confirmation box (server form), then its log entry.
@@ -277,6 +287,9 @@ namespace TelreRo.TrainingManager.Tests
             menu[3].PerformClick();
             tree.Key(Keys.Delete);
             Assert.Equal(new[] { 1, 1, 2 }, new[] { added, edited, deleted });
+            menu[2].PerformClick();
+            Assert.True(fire.IsEditing); // Rename from the menu
+            fire.EndEdit(true);
             tree.Key(Keys.F2);
             Assert.True(fire.IsEditing);
             fire.EndEdit(true);
@@ -289,6 +302,15 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(new[] { fire, quality, quality, fire }, new[] { dropped.SourceNode, dropped.DestinationNode, fire.Parent, tree.SelectedNode });
             tree.Drop(new DataGridViewRow(), onQuality);
             Assert.Equal(1, rowsDropped);
+
+            // A node dropped onto its own descendant stays where it is.
+            tree.ExpandAll();
+            Point onFire = tree.PointToScreen(new Point(fire.Bounds.X + 4, fire.Bounds.Y + fire.Bounds.Height / 2));
+            dropped = null;
+            tree.DraggingNode = quality;
+            tree.Drop(quality, onFire);
+            Assert.Null(dropped);
+            Assert.Same(root, quality.Parent);
             form.Close();
         }
     }

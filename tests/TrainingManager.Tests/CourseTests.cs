@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using TelreRo.TrainingManager.BLL;
 using Xunit;
 
@@ -115,6 +116,12 @@ namespace TelreRo.TrainingManager.Tests
             edit.LoadByPrimaryKey(second.CourseID);
             edit.CourseNumber = "C-1";
             Assert.Throws<InvalidCourseNumberException>(() => edit.Save());
+            // ... also when the changed course is not the first one loaded.
+            edit = new Courses();
+            edit.LoadAll();
+            edit.Filter = "CourseID = " + second.CourseID;
+            edit.CourseNumber = "C-1";
+            Assert.Throws<InvalidCourseNumberException>(() => edit.Save());
 
             edit = new Courses();
             edit.LoadByPrimaryKey(first.CourseID);
@@ -181,6 +188,11 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(0, Courses.CountRelatedAssignmentEntries(new Hashtable()));
             Assert.Equal(2, Courses.CountRelatedTranscriptEntries(Keys(a.CourseID, b.CourseID)));
             Assert.Equal(0, Courses.CountRelatedTranscriptEntries(Keys(b.CourseID)));
+            // A second query for the 1001st course counts that course only.
+            Hashtable many = Keys(Enumerable.Range(1000, 1000).ToArray());
+            many.Add(b.CourseID, null);
+            Assert.Equal(1, Courses.CountRelatedAssignmentEntries(many));
+            Assert.Equal(0, Courses.CountRelatedTranscriptEntries(many));
             Assert.Equal(2, a.RelatedAssignmentsCount);
         }
 
@@ -308,6 +320,8 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(2, children.Count);
             Assert.Equal("Lifting", children[grand.CourseCategoryID]);
             Assert.Equal(new object[] { child.CourseCategoryID, grand.CourseCategoryID }, CourseCategory.GetChildCategories(root.CourseCategoryID).ToArray());
+            CourseCategory.GetChildCategories(child.CourseCategoryID, true);
+            Assert.Equal(2, children.Count); // a later call leaves the earlier result alone
 
             Assert.Equal(2, Courses.GetChildCourses(root.CourseCategoryID, true).Count);
             Hashtable flat = Courses.GetChildCourses(root.CourseCategoryID, false);

@@ -149,6 +149,33 @@ namespace TelreRo.TrainingManager.Tests
         }
 
         [Fact]
+        public void ASaveThatDeletesOneRowAndChangesAnotherAuditsTheChangeUnderANewTransaction()
+        {
+            new TestDatabase();
+            var tables = new (string table, string insert, Func<BusinessEntity> entity, string column, object value)[] {
+                ("PersonnelGroups", "(\"PersonnelGroupName\", \"ParentPersonnelGroup_ID\", \"TransactionID\") VALUES ('G{0}', -1, 900)", () => new PersonnelGroups(), "PersonnelGroupName", "Renamed"),
+                ("PersonnelSystemRoles", "(\"Personnel_ID\", \"SystemRole_ID\", \"TransactionID\") VALUES (1, 20, 900)", () => new PersonnelSystemRoles(), "SystemRole_ID", 19),
+                ("Courses", "(\"CourseTitle\", \"CourseNumber\", \"AutoBarcode\", \"TransactionID\") VALUES ('T{0}', 'N{0}', 0, 900)", () => new Courses(), "CourseTitle", "Renamed"),
+                ("Personnel", "(\"LastName\", \"PersonnelBarcode\", \"AutoBarcode\", \"Status_ID\", \"TransactionID\") VALUES ('L{0}', 'N{0}', 0, 5, 900)", () => new Personnel(), "LastName", "Renamed") };
+            foreach (var t in tables)
+            {
+                // Two rows saved in one transaction; the second is changed, then the first deleted, and both saved at once.
+                for (int i = 0; i < 2; i++) Sql("INSERT INTO \"" + t.table + "\" " + string.Format(t.insert, i));
+                BusinessEntity rows = t.entity();
+                rows.GetType().GetMethod("LoadAll").Invoke(rows, null);
+                rows.Filter = "TransactionID = 900";
+                rows.MoveNext();
+                rows.SetColumn(t.column, t.value);
+                rows.Rewind();
+                rows.MarkAsDeleted();
+                rows.Save();
+                Assert.True(1L == (long)Scalar("SELECT COUNT(*) FROM AUDITTRAILLOG WHERE ACTION = 'Update' AND RECORDTYPE = '" + t.table + "' AND TRANSACTIONID <> 900"), t.table);
+                Assert.True(1L == (long)Scalar("SELECT COUNT(*) FROM AUDITTRAILLOG WHERE ACTION = 'Delete' AND RECORDTYPE = '" + t.table + "' AND TRANSACTIONID = 900"), t.table);
+            }
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM AUDITTRAILLOG WHERE COMPUTERNAME IS NULL"));
+        }
+
+        [Fact]
         public void SystemLogRowsGetTheirDefaultsAndMessage()
         {
             new TestDatabase();
@@ -215,6 +242,12 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal("6,5", Scalar("SELECT LIST(\"PickListValueID\") FROM (SELECT * FROM \"PickListValues\" WHERE \"PickList_ID\" = 4 AND \"SortValue\" IN (0, 1) ORDER BY \"SortValue\")"));
             Assert.Equal("2/1/50.00", Scalar(session));
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM AUDITTRAILLOG WHERE ACTION = 'Update' AND RECORDTYPE = 'ClassSessions'")); // DataUpdate5's save
+
+            // From version 25 DataUpdate4 runs even after the design has raised the version.
+            Sql("UPDATE \"PickListValues\" SET \"SortValue\" = 20 - 2 * \"PickListValueID\" WHERE \"PickList_ID\" = 4");
+            Sql("UPDATE \"SchemaVersion\" SET \"DatabaseVersion\" = 80");
+            DataUpdateManager.ApplyRequiredPostDDLUpdates(25);
+            Assert.Equal("6,5", Scalar("SELECT LIST(\"PickListValueID\") FROM (SELECT * FROM \"PickListValues\" WHERE \"PickList_ID\" = 4 AND \"SortValue\" IN (0, 1) ORDER BY \"SortValue\")"));
 
             // No version record reads as 0 (a new database); an update that cannot reach the data names itself.
             Sql("DELETE FROM \"SchemaVersion\"");

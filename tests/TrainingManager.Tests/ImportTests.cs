@@ -101,7 +101,8 @@ namespace TelreRo.TrainingManager.Tests
                  "E1,Ann,Able,aable,Plant A,Contractor,Active,B1,\"Welder, Fitter\",no\r\n" +
                  "E2,Ben,Baker,bbaker,Plant B,Employee,Retired,\"Boss, Bea\",Fitter,yes\r\n" +
                  "E3,Cy,Cole,aable,Plant A,,,,,\r\n" +
-                 "E4,Di,Dunn,,Plant A,,,Nobody Here,,\r\n",
+                 "E4,Di,Dunn,,Plant A,,,Nobody Here,,\r\n" +
+                 "E5,Ed,Eve,,Plant A,,,,,0\r\n",
                  D("Personnel Number", "PersonnelBarcode"), D("First Name", "FirstName"), D("Last Name", "LastName"),
                  D("Login", "LOGINNAME"), Lookup("PersonnelGroupName", "PersonnelGroups", "PersonnelGroupID", "PersonnelGroup_ID"),
                  PickList("Classification", 5, "Classification_ID"), PickList("Status", 4, "Status_ID"),
@@ -115,8 +116,8 @@ namespace TelreRo.TrainingManager.Tests
 
             // Ben's status "Retired" (personnel status values are never added) and Di's unknown supervisor are
             // skipped fields; E3 reuses a login and is skipped.
-            Assert.Equal("SIFIKFIC", events);
-            Assert.Equal(5, Personnel.TotalRecordCount);
+            Assert.Equal("SIFIKFIIC", events);
+            Assert.Equal(6, Personnel.TotalRecordCount);
             Personnel ann = Person("E1"), ben = Person("E2"), di = Person("E4");
             Assert.Equal("Plant A|Plant B|Plant A", PersonnelGroups.GetPersonnelGroupNameByID(ann.PersonnelGroup_ID) + "|" +
                 PersonnelGroups.GetPersonnelGroupNameByID(ben.PersonnelGroup_ID) + "|" + PersonnelGroups.GetPersonnelGroupNameByID(di.PersonnelGroup_ID));
@@ -125,7 +126,8 @@ namespace TelreRo.TrainingManager.Tests
             Assert.Equal(7, ben.Classification_ID);
             Assert.Equal(new[] { bossID, bossID }, new[] { ann.SUPERVISOR_ID, ben.SUPERVISOR_ID });
             Assert.True(di.IsColumnNull("SUPERVISOR_ID") && Person("B1").IsSupervisor);
-            Assert.True(!ann.ExcludeFromAssignments && ben.ExcludeFromAssignments);
+            Assert.True(!ann.ExcludeFromAssignments && ben.ExcludeFromAssignments && !Person("E5").ExcludeFromAssignments);
+            Assert.Null(ann.PASSWORDHASH); // no shared password for imported people
             Assert.Equal("Welder, Fitter|Fitter", ann.JOBROLESUMMARY + "|" + ben.JOBROLESUMMARY);
             string log = ErrorLog();
             Assert.Contains("The pick list value 'Retired' was not found in the [Status] field.", log);
@@ -245,6 +247,7 @@ namespace TelreRo.TrainingManager.Tests
             Personnel ben = new Personnel();
             ben.Where.LOGINNAME.Value = "bbaker"; ben.Query.Load();
             Assert.Equal("Ben", ben.FirstName);
+            Assert.Null(ben.PASSWORDHASH);
             Assert.True(Person("T1").IsTrainer);
 
             ClassSessions sessions = new ClassSessions();

@@ -393,8 +393,8 @@ namespace TelreRo.TrainingManager.BLL
 			// hashed login name
 			newPersonnel.LOGINNAME = getUniqueLoginName( FirstName, LastName ); // This must run for each addition due to the checks for unique name
 
-			// This hash value matches a null string password
-			newPersonnel.PASSWORDHASH = "9XZXAlhyWOk=";
+			// No password until one is set for the account
+			newPersonnel.PASSWORDHASH = null;
 
 			newPersonnel.Status_ID = 5;
 			newPersonnel.Classification_ID = 7; 
@@ -443,7 +443,7 @@ namespace TelreRo.TrainingManager.BLL
 
 				newCourseVersion.Course_ID = Int32.Parse( CourseID );
 				newCourseVersion.CourseVersion = courseVersion;
-				newCourseVersion.EffectiveDate = DateTime.Today;
+				newCourseVersion.EffectiveDate = EffectiveDate;
 				newCourseVersion.RetrainingRequired = true;
 				newCourseVersion.AuditSource = "Import";
 

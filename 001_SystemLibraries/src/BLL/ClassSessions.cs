@@ -458,12 +458,15 @@ namespace TelreRo.TrainingManager.BLL
         {
             DataRow[] studentRows = studentsDataTable.Select(
                 string.Empty, string.Empty, DataViewRowState.Added);
+            ClassSessions session = new ClassSessions();
+            session.LoadByPrimaryKey(classSessionID);
 
             foreach (DataRow row in studentRows)
             {
                 studentTranscript.AddNew();
                 studentTranscript.Status_ID = (int)Transcript.Status.Enrolled;
-                studentTranscript.Course_ID = 1;
+                if (session.RowCount > 0)
+                    studentTranscript.Course_ID = session.Course_ID;
                 studentTranscript.ClassSession_ID = classSessionID;
                 studentTranscript.Personnel_ID = Convert.ToInt32(row["PersonnelID"]);
                 studentTranscript.StudentCost = defaultCostPerStudent;

@@ -36,6 +36,7 @@ namespace TelreRo.TrainingManager.BLL
 
             int uniqueID = AuditTrailLog.UniqueID;
             Hashtable deletedPicklistValueIDs = new Hashtable();
+            Hashtable deletedTransactionIDs = new Hashtable();
             bool updateJobRoleSummary = checkIfJobRoleSummaryRequiresUpdate();
 
             if(this.DataRow.RowState != DataRowState.Deleted)
@@ -50,7 +51,7 @@ namespace TelreRo.TrainingManager.BLL
                         break;
 			
                     case DataRowState.Deleted:
-                        uniqueID = Convert.ToInt32(DataRow["TransactionID",DataRowVersion.Original]);
+                        deletedTransactionIDs[Convert.ToInt32(DataRow["TransactionID",DataRowVersion.Original])] = null;
                         int pickListID = Convert.ToInt32(DataRow["PickList_ID",DataRowVersion.Original]);
                         int pickListValueID = Convert.ToInt32(DataRow["PickListValueID",DataRowVersion.Original]);
                         if(pickListID == 3)
@@ -73,6 +74,8 @@ namespace TelreRo.TrainingManager.BLL
 
             base.Save();
             AuditTrailLog.UpdateLogEntryWithUserDetails(uniqueID,auditSource);
+            foreach(int deletedTransactionID in deletedTransactionIDs.Keys)
+                AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID,auditSource);
 
             if(deletedPicklistValueIDs.Count > 0 )
             {

@@ -415,7 +415,7 @@ LEFT JOIN "Courses" c ON c."CourseID" = cs."Course_ID"
 LEFT JOIN "PickListValues" loc ON loc."PickListValueID" = cs."Location_ID"
 LEFT JOIN PERSONNELVIEW tr ON tr.PERSONNELID = cs."Trainer_ID";
 
-/* Transcript rows take their course from the class session ("Transcript"."Course_ID" is 1 for enrolments). */
+/* Transcript rows take their course from the class session, if they have one. */
 CREATE VIEW TRANSCRIPTVIEW AS
 SELECT t."TranscriptID" AS TRANSCRIPTID,
        COALESCE(t."ClassSession_ID", -1) AS CLASSSESSIONID,

@@ -85,6 +85,7 @@ namespace TelreRo.TrainingManager.BLL
 
             int theTransactionID = AuditTrailLog.UniqueID;
             Hashtable deletedGroupIDsHash = new Hashtable();
+            Hashtable deletedTransactionIDs = new Hashtable();
 
             // Admin is good so save everything
 
@@ -109,7 +110,7 @@ namespace TelreRo.TrainingManager.BLL
                         break;
                     case System.Data.DataRowState.Deleted:
                         // For deletions use the transaction ID stored on the row
-                        theTransactionID = Convert.ToInt32(DataRow["TransactionID",System.Data.DataRowVersion.Original]);
+                        deletedTransactionIDs[Convert.ToInt32(DataRow["TransactionID",System.Data.DataRowVersion.Original])] = null;
 
                         Int32 thisGroupID = Convert.ToInt32(DataRow["PersonnelGroupID", System.Data.DataRowVersion.Original]);
 
@@ -155,6 +156,8 @@ namespace TelreRo.TrainingManager.BLL
             base.Save();
  
             AuditTrailLog.UpdateLogEntryWithUserDetails(theTransactionID,AuditSource);
+            foreach (int deletedTransactionID in deletedTransactionIDs.Keys)
+                AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID,AuditSource);
 
             if (PersonnelGroupSaved != null) PersonnelGroupSaved(this, null);
 
@@ -315,7 +318,7 @@ namespace TelreRo.TrainingManager.BLL
 
             // clear the local list unless specified
             if (ClearList)
-                childGroups.Clear(); 
+                childGroups = new Hashtable();
 
             PersonnelGroups pg = new PersonnelGroups();            
             

@@ -31,7 +31,7 @@ namespace TelreRo.TrainingManager.BLL.DataUpdates
 
             // data updates to bring version 22 through 27 DB up to version 28 
             // (v. 3.1.8.1 of software)
-            if (SchemaVersion.DatabaseVersion < 28) { DataUpdate4.Execute(); }
+            if (originalSchemaVersion < 28) { DataUpdate4.Execute(); }
 
             // data updates to bring version 28 through version 30 DB up to version 31 
             if (originalSchemaVersion < 31) { DataUpdate5.Execute(); }

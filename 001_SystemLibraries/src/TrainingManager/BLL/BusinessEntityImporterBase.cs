@@ -80,6 +80,7 @@ namespace TelreRo.TrainingManager.BLL
                     {
                         case "PickList":
                             {
+                                value = value.ToString().Trim();
                                 if (value.ToString().Length > fieldInfo.MaxFieldLength)
                                 {
                                     //trim short text fields to the appropriate length
@@ -93,6 +94,7 @@ namespace TelreRo.TrainingManager.BLL
 
                         case "Lookup":
                             {
+                                value = value.ToString().Trim();
                                 if (value.ToString().Length > fieldInfo.MaxFieldLength)
                                 {
                                     //trim short text fields to the appropriate length
@@ -167,7 +169,8 @@ namespace TelreRo.TrainingManager.BLL
 
                 if (fieldInfo.FieldType == "System.Boolean")
                 {
-                    if (value.ToString().ToLower() == "no" || value.ToString().ToLower() == "false")
+                    string flag = value.ToString().ToLower();
+                    if (flag == "no" || flag == "false" || flag == "0" || flag == "n" || flag == "off")
                     {
                         value = 0;
                     }
@@ -316,6 +319,7 @@ namespace TelreRo.TrainingManager.BLL
         public static int getPersonnelID(string PersonnelIdentifier)
         {
             string[] tokens = { };
+            PersonnelIdentifier = PersonnelIdentifier.Trim();
             if (personnelList == null)
             {
                 LoadPersonnel();
@@ -340,7 +344,7 @@ namespace TelreRo.TrainingManager.BLL
                     break;
                 case PersonnelIdentifierType.NameSpaceName:
                     {
-                        tokens = PersonnelIdentifier.Split(' ');
+                        tokens = PersonnelIdentifier.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     }
                     break;
                 case PersonnelIdentifierType.NameAndNumber:

@@ -490,6 +490,7 @@ namespace TelreRo.TrainingManager.BLL {
             bool isCurrentUser = false;
             int tid = AuditTrailLog.UniqueID;
             Hashtable deletedPersonnel = new Hashtable();
+            Hashtable deletedTransactionIDs = new Hashtable();
             DataRowState initialState = this.DataRow.RowState;
 
             if (this.DataRow.RowState != DataRowState.Deleted)
@@ -564,7 +565,7 @@ namespace TelreRo.TrainingManager.BLL {
                             // ignore it, this person won't be a system admin
                         }
 
-                        tid = Convert.ToInt32(this.DataRow["TransactionID", DataRowVersion.Original]);
+                        deletedTransactionIDs[Convert.ToInt32(this.DataRow["TransactionID", DataRowVersion.Original])] = null;
                         deletedPersonnel.Add(Convert.ToInt32(this.DataRow[_Personnel.ColumnNames.PersonnelID, DataRowVersion.Original]), null);
                         break;
                 }
@@ -622,6 +623,10 @@ namespace TelreRo.TrainingManager.BLL {
             }
 
             AuditTrailLog.UpdateLogEntryWithUserDetails(tid, AuditSource);
+            foreach (int deletedTransactionID in deletedTransactionIDs.Keys)
+            {
+                AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID, AuditSource);
+            }
 
             // v2.1.0
             if (this.PersonnelSaved != null)
@@ -965,7 +970,10 @@ namespace TelreRo.TrainingManager.BLL {
                 }
                 count++;
             }
-            t.Query.Load();
+            if (t.Query.ParameterCount > 0)
+            {
+                t.Query.Load();
+            }
             total += t.RowCount;
             return total;
         }

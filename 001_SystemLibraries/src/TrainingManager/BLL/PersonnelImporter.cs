@@ -251,7 +251,7 @@ namespace TelreRo.TrainingManager.BLL
             ((Personnel)BusinessEntity).IsTrainer = false;
             ((Personnel)BusinessEntity).IsSupervisor = false;
             ((Personnel)BusinessEntity).ExcludeFromAssignments = false;
-            ((Personnel)BusinessEntity).PASSWORDHASH = "9XZXAlhyWOk=";
+            ((Personnel)BusinessEntity).PASSWORDHASH = null;
         }
 
         /// <summary>
@@ -424,6 +424,10 @@ namespace TelreRo.TrainingManager.BLL
         /// <param name="jobRoleValue">The job role value.</param>
         private int getJobRoleID(string jobRoleValue)
         {
+            //Job roles longer than the short string limit were added truncated.
+            if (jobRoleValue.Length > 50)
+                jobRoleValue = jobRoleValue.Remove(50);
+
             if (jobRolesList.Contains(jobRoleValue.Trim()))
             {
                 return Convert.ToInt32(jobRolesList[jobRoleValue.Trim()]);

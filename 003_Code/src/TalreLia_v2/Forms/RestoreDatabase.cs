@@ -126,7 +126,7 @@ namespace TelreRo.Common.Forms
             this.TopMost = false;
             Cursor = Cursors.Default;
             enableForm(true);
-            if ((bool)e.Result)
+            if (e.Error == null && (bool)e.Result)
             {
                 //write to log
                 SystemLog.LogMessage("Database Change", "The database has been restored from a backup.");

@@ -197,7 +197,7 @@ namespace TelreRo.TrainingManager.BLL
 			{
 				if (string.IsNullOrEmpty(s_RecertificationRequirement_ID))
 				{
-					return true;
+					return false;
 				}
 				return RecertificationRequirement_ID == 1;
 			}
@@ -213,7 +213,7 @@ namespace TelreRo.TrainingManager.BLL
 			{
 				if (string.IsNullOrEmpty(s_RecertificationRequirement_ID))
 				{
-					return true;
+					return false;
 				}
 				return RecertificationRequirement_ID == 2;
 			}
@@ -241,7 +241,7 @@ namespace TelreRo.TrainingManager.BLL
 		{
 			get
 			{
-				if (string.IsNullOrEmpty(s_RecertificationValue)) { return "Years";}
+				if (IsColumnNull(ColumnNames.RecertificationUnit_ID)) { return "Years";}
 
 				switch (this.RecertificationUnit_ID)
 				{
@@ -334,6 +334,7 @@ namespace TelreRo.TrainingManager.BLL
 			
 			Int32 ColumnValue = -1;
 			Int32 EffectedTransactionID = BLL.AuditTrailLog.UniqueID;
+			System.Collections.Hashtable DeletedTransactionIDs = new System.Collections.Hashtable();
 			if (DataRow.RowState != DataRowState.Deleted) {base.Rewind();}
 			do
 			{
@@ -350,7 +351,7 @@ namespace TelreRo.TrainingManager.BLL
 						break;
 					case DataRowState.Deleted:
 						ColumnValue = Convert.ToInt32(DataRow["TrainingTemplateItemID", DataRowVersion.Original]);
-						EffectedTransactionID = Convert.ToInt32(DataRow["TransactionID", DataRowVersion.Original]);
+						DeletedTransactionIDs[Convert.ToInt32(DataRow["TransactionID", DataRowVersion.Original])] = null;
 						break;
 					case DataRowState.Detached:
 						break;
@@ -360,6 +361,8 @@ namespace TelreRo.TrainingManager.BLL
 			} while (base.MoveNext());
 			base.Save();
 			BLL.AuditTrailLog.UpdateLogEntryWithUserDetails(EffectedTransactionID, "Data Entry");
+			foreach (Int32 DeletedTransactionID in DeletedTransactionIDs.Keys)
+				BLL.AuditTrailLog.UpdateLogEntryWithUserDetails(DeletedTransactionID, "Data Entry");
 		}
 
 		#endregion //  Save override

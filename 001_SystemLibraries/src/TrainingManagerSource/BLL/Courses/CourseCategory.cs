@@ -82,6 +82,7 @@ namespace TelreRo.TrainingManager.BLL
 
                     //perform transaction audit
                     int transactionID = AuditTrailLog.UniqueID;
+                    Hashtable deletedTransactionIDs = new Hashtable();
 
                     #region Save Current Row Added/Modified/Deleted
 
@@ -102,7 +103,7 @@ namespace TelreRo.TrainingManager.BLL
                                 this.TransactionID = transactionID;
                                 break;
                             case DataRowState.Deleted:
-                                transactionID = Convert.ToInt32(DataRow[ColumnNames.TransactionID, DataRowVersion.Original]);
+                                deletedTransactionIDs[Convert.ToInt32(DataRow[ColumnNames.TransactionID, DataRowVersion.Original])] = null;
                                 break;
                         }
 
@@ -120,6 +121,8 @@ namespace TelreRo.TrainingManager.BLL
                     #endregion Save Current Row Added/Modified/Deleted
                 
                     AuditTrailLog.UpdateLogEntryWithUserDetails(transactionID, AuditSource);
+                    foreach(int deletedTransactionID in deletedTransactionIDs.Keys)
+                        AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID, AuditSource);
 
                     if(CourseCategorySaved != null)
                         CourseCategorySaved(this, null);
@@ -138,7 +141,7 @@ namespace TelreRo.TrainingManager.BLL
                 {
                     if(ClearList)
                     {
-                        childCategories.Clear();
+                        childCategories = new Hashtable();
                     }
 
                     CourseCategory category = new CourseCategory();

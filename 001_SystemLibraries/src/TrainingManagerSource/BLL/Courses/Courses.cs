@@ -240,7 +240,7 @@ namespace TelreRo.TrainingManager.BLL
                 get
                 {
                     if(string.IsNullOrEmpty(s_RecertificationRequirement_ID))
-                        return true;
+                        return false;
 
                     return (RecertificationRequirement_ID == (int)RecertificationRequirements.Calendar);
                 }
@@ -259,7 +259,7 @@ namespace TelreRo.TrainingManager.BLL
                 get
                 {
                     if(string.IsNullOrEmpty(s_RecertificationRequirement_ID))
-                        return true;
+                        return false;
 
                     return (RecertificationRequirement_ID == (int)RecertificationRequirements.Version);
                 }
@@ -295,7 +295,7 @@ namespace TelreRo.TrainingManager.BLL
             {
                 get
                 {
-                    if(string.IsNullOrEmpty(s_RecertificationValue))
+                    if(IsColumnNull(ColumnNames.RecertificationUnit_ID))
                         return "Years";
 
                     switch(RecertificationUnit_ID)
@@ -448,6 +448,7 @@ namespace TelreRo.TrainingManager.BLL
 
                 int transactionID = AuditTrailLog.UniqueID;
                 Hashtable checkBox = new Hashtable();
+                Hashtable deletedTransactionIDs = new Hashtable();
 
                 #region Save Current Row Added/Modified/Deleted
                 DataRowState originalRowState = DataRow.RowState;
@@ -469,7 +470,7 @@ namespace TelreRo.TrainingManager.BLL
                             TransactionID = transactionID;
                             break;
                         case DataRowState.Deleted:
-                            transactionID = Convert.ToInt32(DataRow[ColumnNames.TransactionID, DataRowVersion.Original]);
+                            deletedTransactionIDs[Convert.ToInt32(DataRow[ColumnNames.TransactionID, DataRowVersion.Original])] = null;
                             checkBox.Add(Convert.ToInt32(DataRow[ColumnNames.CourseID, DataRowVersion.Original]), null);
                             break;
                     }
@@ -490,6 +491,8 @@ namespace TelreRo.TrainingManager.BLL
                     RefreshTriggerChangeValues();
 
                 AuditTrailLog.UpdateLogEntryWithUserDetails(transactionID, this.auditSource);
+                foreach(int deletedTransactionID in deletedTransactionIDs.Keys)
+                    AuditTrailLog.UpdateLogEntryWithUserDetails(deletedTransactionID, this.auditSource);
                 #endregion
 
                 if(CourseSaved != null)
@@ -621,7 +624,7 @@ namespace TelreRo.TrainingManager.BLL
             {
                 // get the last retrieved data row
                 this.DefaultView.RowFilter = ColumnNames.CourseID + " = " + this.CourseID;
-                bool val = !(this.DefaultView.Table.Rows[0][ColumnNames.CourseNumber, DataRowVersion.Current] == this.DefaultView.Table.Rows[0][ColumnNames.CourseNumber, DataRowVersion.Original]);
+                bool val = !Equals(this.DefaultView[0].Row[ColumnNames.CourseNumber, DataRowVersion.Current], this.DefaultView[0].Row[ColumnNames.CourseNumber, DataRowVersion.Original]);
                 this.DefaultView.RowFilter = string.Empty;
                 return val;
             }
@@ -662,7 +665,13 @@ namespace TelreRo.TrainingManager.BLL
                 }
                 else
                 {
-                    return "CRS" + tempUniqueNumber.PadLeft(7, '0');
+                    do
+                    {
+                        val = "CRS" + tempUniqueNumber.PadLeft(7, '0');
+                    }
+                    while(courseNumberExists(val));
+
+                    return val;
                 }
             }
         }
@@ -796,7 +805,8 @@ namespace TelreRo.TrainingManager.BLL
                     count++;
                 }
 
-                assigns.Query.Load();
+                if(assigns.Query.ParameterCount > 0)
+                    assigns.Query.Load();
                 val += assigns.RowCount;
 
                 return val;
@@ -838,7 +848,8 @@ namespace TelreRo.TrainingManager.BLL
                     count++;
                 }
 
-                enrolled.Query.Load();
+                if(enrolled.Query.ParameterCount > 0)
+                    enrolled.Query.Load();
                 val += enrolled.RowCount;
 
                 return val;

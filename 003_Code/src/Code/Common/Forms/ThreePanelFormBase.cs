@@ -35,7 +35,7 @@ namespace TelreRo.Common.Forms
         {
             // A button with a DialogResult closes a form shown with ShowDialog by itself; a form shown with Show
             // (LicenseManager's message) is closed here.
-            Button button = (Button)sender;
+            IButtonControl button = (IButtonControl)sender;
             if (button.DialogResult != DialogResult.None && !Modal && !IsDisposed)
                 Close();
         }

@@ -88,7 +88,7 @@ namespace TelreRo.Common.BLL
             }
             if (theBytes != null)
             {
-                fileAttachments.FileData = theBytes.GetBuffer();
+                fileAttachments.FileData = theBytes.ToArray();
             }
             fileAttachments.FileName = LogoName;
             fileAttachments.Save();

@@ -128,7 +128,12 @@ namespace TelreRo.Common.Forms
             // .NET lists the Serializable format before the TreeNode one; Mono lists the TreeNode format alone
             if(Array.IndexOf(e.Data.GetFormats(), "System.Windows.Forms.TreeNode") >= 0)
             {
-                if (DestinationNode != null && TreeViewNodeDropped != null && DestinationNode != DraggingNode)
+                // a node cannot be moved under one of its own descendants
+                TreeNode ancestor = DestinationNode;
+                while (ancestor != null && ancestor != DraggingNode)
+                    ancestor = ancestor.Parent;
+
+                if (DestinationNode != null && TreeViewNodeDropped != null && DestinationNode != DraggingNode && ancestor == null)
                 {
                     TreeViewNodeDropped(sender, new TreeNodeDroppedEventArgs(DraggingNode, DestinationNode));
 
@@ -195,6 +200,7 @@ namespace TelreRo.Common.Forms
 
         private void toolStripMenuItemRename_Click(object sender, EventArgs e)
         {
+            cancelEdit = false;
             SelectedNode.BeginEdit();
         }
 
@@ -326,6 +332,7 @@ namespace TelreRo.Common.Forms
 
         protected override void Dispose(bool disposing)
         {
+            Application.Idle -= new EventHandler(Application_Idle);
             if (disposing && (components != null))
             {
                 components.Dispose();
