@@ -128,12 +128,12 @@ namespace TelreRo.Common.Forms
             // .NET lists the Serializable format before the TreeNode one; Mono lists the TreeNode format alone
             if(Array.IndexOf(e.Data.GetFormats(), "System.Windows.Forms.TreeNode") >= 0)
             {
-                // a node cannot be moved under one of its own descendants
+                // a node cannot be moved onto itself or under one of its own descendants
                 TreeNode ancestor = DestinationNode;
                 while (ancestor != null && ancestor != DraggingNode)
                     ancestor = ancestor.Parent;
 
-                if (DestinationNode != null && TreeViewNodeDropped != null && DestinationNode != DraggingNode && ancestor == null)
+                if (DestinationNode != null && TreeViewNodeDropped != null && ancestor == null)
                 {
                     TreeViewNodeDropped(sender, new TreeNodeDroppedEventArgs(DraggingNode, DestinationNode));
 
