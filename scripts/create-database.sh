@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds a fresh Training Manager database at the absolute path DBFILE on the local Firebird server
-# from 002_Source/src/Database/TrainingManager.sql.  An existing file at DBFILE is removed first.
+# from TelreRo.TrainingManager/Database/TrainingManager.sql.  An existing file at DBFILE is removed first.
 # SYSDBA's password is read from the server's install (never stored in the repository).
 # Usage: scripts/create-database.sh DBFILE
 set -euo pipefail
@@ -11,7 +11,7 @@ if [ $# -ne 1 ] || [ "${1#/}" = "$1" ]; then
 fi
 DBFILE="$1"
 HERE="$(cd "$(dirname "$0")" && pwd)"
-SCHEMA="$HERE/../002_Source/src/Database/TrainingManager.sql"
+SCHEMA="$HERE/../TelreRo.TrainingManager/Database/TrainingManager.sql"
 PASSWORD_FILE=/etc/firebird/3.0/SYSDBA.password
 
 ISC_PASSWORD="$(sed -n 's/^ISC_PASSWORD="\{0,1\}\([^"]*\)"\{0,1\}$/\1/p' "$PASSWORD_FILE")"
