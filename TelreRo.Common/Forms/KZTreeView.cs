@@ -218,17 +218,17 @@ namespace TelreRo.Common.Forms
             {
                 if (rows.Length > 0)
                 {
-                    TreeNode c;
+                    TreeNode childNode;
                     int childId;
 
                     foreach (System.Data.DataRow rw in rows)
                     {
-                        c = new TreeNode(rw[childName].ToString().Trim());
-                        c.Name = rw[childKey].ToString();
-                        c.Tag = rw[childKey].ToString();
-                        node.Nodes.Add(c);
+                        childNode = new TreeNode(rw[childName].ToString().Trim());
+                        childNode.Name = rw[childKey].ToString();
+                        childNode.Tag = rw[childKey].ToString();
+                        node.Nodes.Add(childNode);
                         childId = int.Parse(rw[childKey].ToString());
-                        FillRecursiveTreeView(dt, c, childId, parentKey, childKey, childName);
+                        FillRecursiveTreeView(dt, childNode, childId, parentKey, childKey, childName);
                     }
                 }
             }
