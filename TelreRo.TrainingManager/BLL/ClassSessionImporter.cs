@@ -135,7 +135,7 @@ namespace TelreRo.TrainingManager.BLL
 					DateTime completionDate = getDate( completionDateString );
 					DateTime beginDate = ( dateIsValid( beginDateString ) ) ? getDate( beginDateString ) : DateTime.MinValue;					
 					decimal scoreValue = (score.Length > 8) ? getDecimal( score.Substring(0,7) ) : getDecimal( score );
-					decimal cost = getDecimal( hours );
+					decimal hoursValue = getDecimal( hours );
 					decimal studentCostValue = getDecimal( studentCost );
                     if (studentCostValue < 0) studentCostValue = 0;
 
@@ -158,7 +158,7 @@ namespace TelreRo.TrainingManager.BLL
 
 					((Transcript)BusinessEntity).Course_ID = courseID;
 					((Transcript)BusinessEntity).Personnel_ID = personnelID;
-					((Transcript)BusinessEntity).ClassSession_ID = getRelatedClassSession( courseID, courseVersion, beginDate, completionDate, cost, trainerID ).ClassSessionID;
+					((Transcript)BusinessEntity).ClassSession_ID = getRelatedClassSession( courseID, courseVersion, beginDate, completionDate, hoursValue, trainerID ).ClassSessionID;
 					((Transcript)BusinessEntity).Status_ID = statusID;
 					((Transcript)BusinessEntity).Notes = notes;
                     ((Transcript)BusinessEntity).StudentCost = studentCostValue;
