@@ -164,7 +164,7 @@ namespace TelreRo.TrainingManager.BLL
                     ((Transcript)BusinessEntity).StudentCost = studentCostValue;
 					if( scoreValue >= 0 ) ((Transcript)BusinessEntity).Score = scoreValue; else BusinessEntity.SetColumnNull( "Score" );
 					
-					if( ((Transcript)BusinessEntity).Status_ID == 2 || ((Transcript)BusinessEntity).Status_ID == PickListValues.TrainingStatusExempt ) ((Transcript)BusinessEntity).CompletionDate = completionDate; else BusinessEntity.SetColumnNull( "CompletionDate" );	
+					if( ((Transcript)BusinessEntity).Status_ID == (int)Transcript.Status.Completed || ((Transcript)BusinessEntity).Status_ID == PickListValues.TrainingStatusExempt ) ((Transcript)BusinessEntity).CompletionDate = completionDate; else BusinessEntity.SetColumnNull( "CompletionDate" );	
 					((Transcript)BusinessEntity).AuditSource = "Import";
 					((Transcript)BusinessEntity).Save();
 
@@ -246,7 +246,7 @@ namespace TelreRo.TrainingManager.BLL
 
 		private void setDefaultValues()
 		{
-			((Transcript)BusinessEntity).Status_ID = 2;
+			((Transcript)BusinessEntity).Status_ID = (int)Transcript.Status.Completed;
 			((Transcript)BusinessEntity).CompletionDate = DateTime.Today;
 		}
 
@@ -300,7 +300,7 @@ namespace TelreRo.TrainingManager.BLL
 
 			newCourse.AddNew();
 			
-			newCourse.Status_ID = 15;
+			newCourse.Status_ID = (int)Courses.Status.Active;
 			newCourse.CourseTitle = CourseTitle;
 
 			if( !String.IsNullOrEmpty( CourseNumber ) )
@@ -380,7 +380,7 @@ namespace TelreRo.TrainingManager.BLL
 			newPersonnel.AddNew();
 			
 			// defaults
-			newPersonnel.Status_ID = 5;
+			newPersonnel.Status_ID = (int)Personnel.Status.Active;
 			newPersonnel.HireDate = DateTime.Today;
 			newPersonnel.AutoBarcode = true;
 			
@@ -396,7 +396,7 @@ namespace TelreRo.TrainingManager.BLL
 			// No password until one is set for the account
 			newPersonnel.PASSWORDHASH = null;
 
-			newPersonnel.Status_ID = 5;
+			newPersonnel.Status_ID = (int)Personnel.Status.Active;
 			newPersonnel.Classification_ID = 7; 
 			newPersonnel.PersonnelGroup_ID = -1;
 			newPersonnel.HireDate = DateTime.Today;
@@ -466,7 +466,7 @@ namespace TelreRo.TrainingManager.BLL
 			if( StatusValues.RowCount > 0 ) return StatusValues.PickListValueID; 
 			
 			// otherwise return completed
-			else return 2;
+			else return (int)Transcript.Status.Completed;
 		}
 
 		private DateTime getDate( string DateValue )
@@ -857,7 +857,7 @@ namespace TelreRo.TrainingManager.BLL
 		private static void initializeStatusValues()
 		{
 			statusValues = new PickListValues();
-			statusValues.Where.PickList_ID.Value = 0;
+			statusValues.Where.PickList_ID.Value = (int)PickList.PickListGUIDs.Status;
 			statusValues.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
 			statusValues.Query.Load();
 		}

@@ -128,7 +128,7 @@ namespace TelreRo.TrainingManager.BLL
 		private void setDefaultValues()
 		{
 			((Courses)BusinessEntity).AutoBarcode = ((Courses)BusinessEntity).IsColumnNull("CourseNumber");
-			((Courses)BusinessEntity).Status_ID = 15; // Default Status_ID
+			((Courses)BusinessEntity).Status_ID = (int)Courses.Status.Active; // Default Status_ID
 		}
 
 		private void addOrUpdateCourseVersion(string CourseVersion, string EffectiveDate, string DocumentTitle, string DocumentVersion, string DocumentNumber)
