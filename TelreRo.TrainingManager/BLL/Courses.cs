@@ -71,8 +71,7 @@ namespace TelreRo.TrainingManager.BLL
                     Courses c = new Courses();
                     String sqlQuery = "SELECT COUNT(\"" + ColumnNames.CourseID + "\") FROM \"Courses\"";
                     c.LoadFromRawSql(sqlQuery);
-                    int value = Convert.ToInt32(c.DefaultView.Table.Rows[0][0]);
-                    return value;
+                    return Convert.ToInt32(c.DefaultView.Table.Rows[0][0]);
                 }
             }
             
@@ -447,7 +446,7 @@ namespace TelreRo.TrainingManager.BLL
                     Authorization.CheckModifyPriviliges();
 
                 int transactionID = AuditTrailLog.UniqueID;
-                Hashtable checkBox = new Hashtable();
+                Hashtable deletedCourseIDs = new Hashtable();
                 Hashtable deletedTransactionIDs = new Hashtable();
 
                 #region Save Current Row Added/Modified/Deleted
@@ -471,7 +470,7 @@ namespace TelreRo.TrainingManager.BLL
                             break;
                         case DataRowState.Deleted:
                             deletedTransactionIDs[Convert.ToInt32(DataRow[ColumnNames.TransactionID, DataRowVersion.Original])] = null;
-                            checkBox.Add(Convert.ToInt32(DataRow[ColumnNames.CourseID, DataRowVersion.Original]), null);
+                            deletedCourseIDs.Add(Convert.ToInt32(DataRow[ColumnNames.CourseID, DataRowVersion.Original]), null);
                             break;
                     }
 
@@ -498,8 +497,8 @@ namespace TelreRo.TrainingManager.BLL
                 if(CourseSaved != null)
                     CourseSaved(this, null);
 
-                if(checkBox.Count > 0 && CourseDeleted != null)
-                    CourseDeleted(checkBox, null);
+                if(deletedCourseIDs.Count > 0 && CourseDeleted != null)
+                    CourseDeleted(deletedCourseIDs, null);
             }
             #endregion
 
