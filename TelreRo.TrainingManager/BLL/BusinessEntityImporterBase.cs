@@ -169,8 +169,8 @@ namespace TelreRo.TrainingManager.BLL
 
                 if (fieldInfo.FieldType == "System.Boolean")
                 {
-                    string flag = value.ToString().ToLower();
-                    if (flag == "no" || flag == "false" || flag == "0" || flag == "n" || flag == "off")
+                    string booleanText = value.ToString().ToLower();
+                    if (booleanText == "no" || booleanText == "false" || booleanText == "0" || booleanText == "n" || booleanText == "off")
                     {
                         value = 0;
                     }
