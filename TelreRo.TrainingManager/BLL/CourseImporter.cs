@@ -109,7 +109,7 @@ namespace TelreRo.TrainingManager.BLL
 						}
 						try
 						{
-							int ID = SchemaVersion.CaseInsensitiveLookupValue
+							SchemaVersion.CaseInsensitiveLookupValue
 								(destinationField.SourceTable,destinationField.SourceDisplayField,sFieldValue ,destinationField.SourceValueField);
 						}
 						catch (MissingLookUpException)
