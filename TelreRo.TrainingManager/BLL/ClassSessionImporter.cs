@@ -172,10 +172,8 @@ namespace TelreRo.TrainingManager.BLL
 				}
 				catch( Exception ex )
 				{
-					string exceptionMessage = ex.Message;
-					
 					BusinessEntity.RejectChanges();
-					Common.ExceptionLogger.Log( exceptionMessage, ImportErrorLog );
+					Common.ExceptionLogger.Log( ex.Message, ImportErrorLog );
 					if( RecordSkipped != null ) RecordSkipped(null, null);
 				}
 			}
