@@ -103,13 +103,13 @@ namespace TelreRo.TrainingManager.BLL {
         {
             get
             {
-                if ((TrainingManagerUser)currentUser == null)
+                if (currentUser == null)
                 {
                     return new TrainingManagerUser();
                 }
                 else
                 {
-                    return (TrainingManagerUser)currentUser;
+                    return currentUser;
                 }
             }
             set
@@ -124,10 +124,10 @@ namespace TelreRo.TrainingManager.BLL {
 			{
                 Personnel oPersonnel = new Personnel();
 
-				string s = "Personnel";
+				string sTableName = "Personnel";
 				string sPrimaryKey = Personnel.ColumnNames.PersonnelID;
 
-                string sql = "SELECT COUNT(\"" + sPrimaryKey + "\") FROM \"" + s + "\"";
+                string sql = "SELECT COUNT(\"" + sPrimaryKey + "\") FROM \"" + sTableName + "\"";
 
 				oPersonnel.LoadFromRawSql(sql);
 				return Convert.ToInt32(oPersonnel.DefaultView.Table.Rows[0][0]);
@@ -182,17 +182,17 @@ namespace TelreRo.TrainingManager.BLL {
         {
             get
             {
-                return (this.Status_ID == 5);
+                return (this.Status_ID == (int)Status.Active);
             }
             set
             {
                 if (value)
                 {
-                    this.Status_ID = 5;
+                    this.Status_ID = (int)Status.Active;
                 }
                 else
                 {
-                    this.Status_ID = 6;
+                    this.Status_ID = (int)Status.Inactive;
                 }
             }
         }
@@ -874,7 +874,7 @@ namespace TelreRo.TrainingManager.BLL {
         private string jobRoleDescription(int jobRoleID)
         {
             PickListValues plv = new PickListValues();
-            plv.Where.PickList_ID.Value = (int)PickList.JobRoles;
+            plv.Where.PickList_ID.Value = PickList.JobRoles;
             plv.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
             plv.Where.PickList_ID.Conjuction = WhereParameter.Conj.And;
             plv.Where.PickListValueID.Value = jobRoleID;
@@ -892,7 +892,7 @@ namespace TelreRo.TrainingManager.BLL {
         private bool jobExists(int jobRoleID)
         {
             PickListValues plv = new PickListValues();
-            plv.Where.PickList_ID.Value = (int)PickList.JobRoles;
+            plv.Where.PickList_ID.Value = PickList.JobRoles;
             plv.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
             plv.Where.PickList_ID.Conjuction = WhereParameter.Conj.And;
             plv.Where.PickListValueID.Value = jobRoleID;
