@@ -170,7 +170,7 @@ namespace TelreRo.TrainingManager.BLL
                     }
 
                     PickListValues job_pl = new PickListValues();
-                    job_pl.Where.PickList_ID.Value = 3;
+                    job_pl.Where.PickList_ID.Value = PickList.JobRoles;
                     job_pl.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
                     job_pl.Where.PickList_ID.Conjuction = WhereParameter.Conj.And;
                     job_pl.Where.DisplayText.Value = trimmedRoleValue.Trim();
@@ -197,7 +197,7 @@ namespace TelreRo.TrainingManager.BLL
             PickListValues newRole = new PickListValues();
             newRole.AuditSource = "Import";
             newRole.AddNew();
-            newRole.PickList_ID = 3;
+            newRole.PickList_ID = PickList.JobRoles;
             newRole.DisplayText = JobRole;
             newRole.SaveAsAdministrator();
             if (!jobRolesList.ContainsKey(newRole.DisplayText))
@@ -244,7 +244,7 @@ namespace TelreRo.TrainingManager.BLL
         private void setDefaultValues()
         {
             ((Personnel)BusinessEntity).AutoBarcode = BusinessEntity.IsColumnNull("PersonnelBarcode");
-            ((Personnel)BusinessEntity).Status_ID = 5;
+            ((Personnel)BusinessEntity).Status_ID = (int)Personnel.Status.Active;
             ((Personnel)BusinessEntity).Classification_ID = 7;
             ((Personnel)BusinessEntity).PersonnelGroup_ID = -1;
             ((Personnel)BusinessEntity).HireDate = DateTime.Today;
@@ -445,7 +445,7 @@ namespace TelreRo.TrainingManager.BLL
         {
             jobRolesList = new Hashtable();
             PickListValues jobRoles = new PickListValues();
-            jobRoles.Where.PickList_ID.Value = 3;
+            jobRoles.Where.PickList_ID.Value = PickList.JobRoles;
             jobRoles.Where.PickList_ID.Operator = WhereParameter.Operand.Equal;
             jobRoles.Query.Load();
 

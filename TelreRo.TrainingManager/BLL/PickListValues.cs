@@ -54,7 +54,7 @@ namespace TelreRo.TrainingManager.BLL
                         deletedTransactionIDs[Convert.ToInt32(DataRow["TransactionID",DataRowVersion.Original])] = null;
                         int pickListID = Convert.ToInt32(DataRow["PickList_ID",DataRowVersion.Original]);
                         int pickListValueID = Convert.ToInt32(DataRow["PickListValueID",DataRowVersion.Original]);
-                        if(pickListID == 3)
+                        if(pickListID == PickList.JobRoles)
                         {
                             deletedPicklistValueIDs.Add(pickListValueID, null);
                         }
@@ -142,7 +142,7 @@ namespace TelreRo.TrainingManager.BLL
             IDToSave = -1;
             if(this.RowState() == DataRowState.Deleted)
             {
-                if( Convert.ToInt32(DataRow["PickList_ID",DataRowVersion.Original]) == 3)
+                if( Convert.ToInt32(DataRow["PickList_ID",DataRowVersion.Original]) == PickList.JobRoles)
                 {
                     IDToSave = Convert.ToInt32(DataRow["PickListValueID",DataRowVersion.Original]);
                     return true;
@@ -150,7 +150,7 @@ namespace TelreRo.TrainingManager.BLL
             }
             if(this.RowState() == DataRowState.Modified)
             {
-                if(PickList_ID == 3)
+                if(PickList_ID == PickList.JobRoles)
                 {
                     IDToSave = this.PickListValueID;
                     return true;
@@ -187,7 +187,7 @@ namespace TelreRo.TrainingManager.BLL
                 if(trainingStatusExempt < 0)
                 {
                     PickListValues plv = new PickListValues();
-                    plv.Where.PickList_ID.Value=0;
+                    plv.Where.PickList_ID.Value=(int)PickList.PickListGUIDs.Status;
                     plv.Where.PickList_ID.Operator = MyGeneration.dOOdads.WhereParameter.Operand.Equal;
                     plv.Where.PickList_ID.Conjuction = MyGeneration.dOOdads.WhereParameter.Conj.And;
                     plv.Where.DisplayText.Value = "Exempt";
