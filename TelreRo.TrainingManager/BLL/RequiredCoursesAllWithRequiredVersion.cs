@@ -133,7 +133,7 @@ namespace TelreRo.TrainingManager.BLL
 						switch(recertificationReq)
 						{
 							//recertified based on date
-							case 1:
+							case (int)RecertificationRequirements.Calendar:
 								if(exemptDate > maxCompletionDate)
 								{
 									expirationDate = expirationDateBasedOnLastTrainedDate(exemptDate, recertificationUnits, recertificationValue);
@@ -156,7 +156,7 @@ namespace TelreRo.TrainingManager.BLL
 								break;
 								
 							//recertified based on version
-							case 2:
+							case (int)RecertificationRequirements.Version:
 								
 									if(exemptVersion > maxCompletedVersion)
 									{
@@ -206,7 +206,7 @@ namespace TelreRo.TrainingManager.BLL
 								break;
 							
 							//no recertification
-							case 0:
+							case (int)RecertificationRequirements.OneTime:
 								
 								if(maxCompletionDate != DateTime.MinValue ||
 								   exemptDate != DateTime.MinValue)

@@ -27,7 +27,7 @@ namespace TelreRo.TrainingManager.BLL
 
             switch(retrainingType)
             {
-                case 0: // Initial trainings only
+                case (int)RecertificationRequirements.OneTime: // Initial trainings only
                     if(exemptVersion >= trainedVersion && exemptVersion > -1)
                         return exemptStatus;
 
@@ -39,7 +39,7 @@ namespace TelreRo.TrainingManager.BLL
                     
                     return overdueStatus;
 
-                case 2: // Version levels
+                case (int)RecertificationRequirements.Version: // Version levels
                     if(exemptVersion >= requiredVersion && exemptVersion >= trainedVersion)
                         return exemptStatus;
                 
@@ -51,7 +51,7 @@ namespace TelreRo.TrainingManager.BLL
 
                     return overdueStatus;
 
-                case 1: // Expiration Dates
+                case (int)RecertificationRequirements.Calendar: // Expiration Dates
                     if(expirationDate >= DateTime.Today && expirationDate >= exemptDate && exemptDate >= trainedDate)
                         return exemptStatus;
 

@@ -183,11 +183,11 @@ namespace TelreRo.TrainingManager.BLL
 				{
 					return true;
 				}
-				return RecertificationRequirement_ID == 0;
+				return RecertificationRequirement_ID == (int)RecertificationRequirements.OneTime;
 			}
 			set 
 			{
-				if (value) { RecertificationRequirement_ID = 0; }
+				if (value) { RecertificationRequirement_ID = (int)RecertificationRequirements.OneTime; }
 			}
 		}
 
@@ -199,11 +199,11 @@ namespace TelreRo.TrainingManager.BLL
 				{
 					return false;
 				}
-				return RecertificationRequirement_ID == 1;
+				return RecertificationRequirement_ID == (int)RecertificationRequirements.Calendar;
 			}
 			set 
 			{
-				if (value) { RecertificationRequirement_ID = 1; }
+				if (value) { RecertificationRequirement_ID = (int)RecertificationRequirements.Calendar; }
 			}
 		}
 
@@ -215,11 +215,11 @@ namespace TelreRo.TrainingManager.BLL
 				{
 					return false;
 				}
-				return RecertificationRequirement_ID == 2;
+				return RecertificationRequirement_ID == (int)RecertificationRequirements.Version;
 			}
 			set 
 			{
-				if (value) { RecertificationRequirement_ID = 2; }
+				if (value) { RecertificationRequirement_ID = (int)RecertificationRequirements.Version; }
 			}
 		}
 
@@ -288,11 +288,11 @@ namespace TelreRo.TrainingManager.BLL
 			{
 				switch (this.RecertificationRequirement_ID)
 				{
-					case 0:
+					case (int)RecertificationRequirements.OneTime:
 						return "One time only";
-					case 1:
+					case (int)RecertificationRequirements.Calendar:
 						return "Every " + this.RecertificationValue.ToString() + " " + this.RecertificationUnit;
-					case 2:
+					case (int)RecertificationRequirements.Version:
 						return "When version changes";
 					default:
 						return "When version changes";
