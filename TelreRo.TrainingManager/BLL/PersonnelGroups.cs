@@ -145,7 +145,7 @@ namespace TelreRo.TrainingManager.BLL
                 if (DataRow.RowState != System.Data.DataRowState.Deleted && DataRow.RowState != System.Data.DataRowState.Unchanged)
                 {
                     if (!IsColumnNull("PersonnelGroupID"))
-                        checkForRecursion(this.PersonnelGroupID, System.Convert.ToInt32(this.ParentPersonnelGroup_ID));
+                        checkForRecursion(this.PersonnelGroupID, this.ParentPersonnelGroup_ID);
                 }                
                
             }
