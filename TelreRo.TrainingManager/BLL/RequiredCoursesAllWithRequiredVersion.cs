@@ -436,11 +436,11 @@ namespace TelreRo.TrainingManager.BLL
 			return Convert.ToInt32(textInt);
 		}
 
-		private DateTime getDateFromObject(Object textInt)
+		private DateTime getDateFromObject(Object textDate)
 		{
-			if(textInt == System.DBNull.Value) return DateTime.MinValue;
+			if(textDate == System.DBNull.Value) return DateTime.MinValue;
 			
-			return Convert.ToDateTime(textInt);
+			return Convert.ToDateTime(textDate);
 		}
 		
 		private void loadHashTable()
