@@ -131,7 +131,7 @@ namespace TelreRo.TrainingManager.BLL
                         try
                         {
                             //Look up the field value.  If no exception occurs, it already exists.
-                            int id = SchemaVersion.CaseInsensitiveLookupValue(fi.SourceTable, fi.SourceDisplayField, trimmedFieldValue, fi.SourceValueField);
+                            SchemaVersion.CaseInsensitiveLookupValue(fi.SourceTable, fi.SourceDisplayField, trimmedFieldValue, fi.SourceValueField);
                         }
                         catch (MissingLookUpException)
                         {
